@@ -119,12 +119,9 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 
 		int dbI = PlayerPrefs.GetInt(Daily_Bonus_Index);
 
-		if (dbI < DBitemsCount)
+		for(int i = 0; i < dbI; i++)
 		{
-			for(int i = 0; i < dbI; i++)
-			{
-				dailyBonusItems[i].isLocked = false;
-			}
+			dailyBonusItems[i].isLocked = false;
 		}
 	}
 

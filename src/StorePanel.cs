@@ -129,6 +129,8 @@ public class StorePanel : BasePanel
     
 	public void OnRestoreButtonClicked()
 	{
+        SoundManager.Instance.PlayButtonClickSound();
+        InAppPurchases.Instance.restorePurchases();
 	}
 	
 }

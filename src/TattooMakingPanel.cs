@@ -101,9 +101,8 @@ public class TattooMakingPanel : BasePanel
 
 		GoogleAnalytics.LogScreenView ("TattooMakingScreen");
 
-		// This checks characterList[2], while InitializeBackgroundsList and OnDoneButton2Clicked
-		// check characterList[3] for the same two buttons. The later call in Start overwrites this
-		// result.
+		// The next/unlock buttons follow Miranda, characterList[2], the character that the unlock
+		// button unlocks; InitializeBackgroundsList and OnDoneButton2Clicked set them the same way.
 		if(GameManager.Instance.characterList[2].isLocked == false){
 			nextCharacterButton.SetActive(true);
 			unlockCharacterButton.SetActive(false);
@@ -130,11 +129,11 @@ public class TattooMakingPanel : BasePanel
 	}
 
 	/// <summary>
-	/// The character check at the top runs before the backgrounds loop and overrides the button
-	/// state set earlier in Start.
+	/// The character check at the top runs before the backgrounds loop and sets the button state
+	/// again from Miranda, as Start does.
 	/// </summary>
 	public void InitializeBackgroundsList(){
-		if (GameManager.Instance.characterList [3].isLocked == false) {
+		if (GameManager.Instance.characterList [2].isLocked == false) {
 			nextCharacterButton.SetActive(true);
 			unlockCharacterButton.SetActive(false);
 		} else {
@@ -777,7 +776,7 @@ public class TattooMakingPanel : BasePanel
 		backgroundsButton.SetActive (false);
 		NGUITools.Broadcast ("TurnOffSurprizeBox");
 
-		if(GameManager.Instance.characterList[3].isLocked == false){
+		if(GameManager.Instance.characterList[2].isLocked == false){
 			nextCharacterButton.SetActive(true);
 			unlockCharacterButton.SetActive(false);
 		}

@@ -1,0 +1,5 @@
+public class Constants
+{
+	public const string GA_CATEGORY_IAP = "In App Purchase";
+	public const string GA_ACTION_TYPE_IAP_SUCCESS = "Purchase Success";
+}
