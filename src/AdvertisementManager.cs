@@ -8,22 +8,9 @@ public enum eAdsLoop
 	INCENTIVIZED
 }
 
-public class AdvertisementManager : MonoBehaviour
+public class AdvertisementManager : Singleton<AdvertisementManager>
 {
 	private const string ADS_FREE_MODE = "AdsFreeMode";
-
-	private static AdvertisementManager instance;
-	public static AdvertisementManager Instance
-	{
-		get
-		{
-			if (instance == null)
-			{
-				instance = FindObjectOfType<AdvertisementManager>();
-			}
-			return instance;
-		}
-	}
 
 	/// <summary>
 	/// Set once the player has finished a tattoo; no interstitial shows before that.

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Shows one panel prefab for each GameState, kept on a stack. The three screens replace what is
 /// shown; every other state is a popup over the panel below, which stays live.
 /// </summary>
-public class GameNavigationController : MonoBehaviour
+public class GameNavigationController : Singleton<GameNavigationController>
 {
 	public enum GameState
 	{
@@ -20,19 +20,6 @@ public class GameNavigationController : MonoBehaviour
 		TryLaterVideoPopup,
 		Congratulations,
 		StoreCongratsPopup
-	}
-
-	private static GameNavigationController instance;
-	public static GameNavigationController Instance
-	{
-		get
-		{
-			if (instance == null)
-			{
-				instance = FindObjectOfType<GameNavigationController>();
-			}
-			return instance;
-		}
 	}
 
 	// Indexed by GameState.
