@@ -90,8 +90,8 @@ public static class Host
 	// An active behaviour with that public method, in the top panel first.
 	static void Tap(string method, string[] names)
 	{
-		GameObject top = Panels().LastOrDefault();
-		foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().OrderBy(mb => Tree(top).Contains(mb.gameObject) ? 0 : 1))
+		HashSet<GameObject> top = Tree(Panels().LastOrDefault()).ToHashSet();
+		foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().OrderBy(mb => top.Contains(mb.gameObject) ? 0 : 1))
 		{
 			MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance);
 			if (m == null || m.GetParameters().Length != names.Length)

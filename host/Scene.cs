@@ -22,8 +22,7 @@ public static class Scene
 		var roots = new List<GameObject>();
 		GameObject Root(string name)
 		{
-			GameObject go = Prefab(name);
-			prefabs.Remove(go);
+			GameObject go = Inactive(name);
 			roots.Add(go);
 			return go;
 		}
@@ -73,10 +72,17 @@ public static class Scene
 			go.SetActive(true);
 	}
 
-	static GameObject Prefab(string name)
+	// Built inactive, so no Awake runs before its fields are set.
+	static GameObject Inactive(string name)
 	{
 		GameObject go = new GameObject(name);
 		go.SetActive(false);
+		return go;
+	}
+
+	static GameObject Prefab(string name)
+	{
+		GameObject go = Inactive(name);
 		prefabs.Add(go);
 		return go;
 	}

@@ -35,7 +35,7 @@ namespace UnityEngine
 			while (started)
 			{
 				started = false;
-				foreach (MonoBehaviour mb in Live())
+				foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>())
 				{
 					// An earlier Start may have turned this one off.
 					if (mb.started || !mb.enabled || !mb.gameObject.activeInHierarchy)
@@ -44,7 +44,7 @@ namespace UnityEngine
 					mb.Call("Start");
 				}
 			}
-			foreach (MonoBehaviour mb in Live())
+			foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>())
 			{
 				if (mb.started && mb.enabled && mb.gameObject.activeInHierarchy)
 					mb.Call("Update");
@@ -64,11 +64,6 @@ namespace UnityEngine
 				pendingDestroy.Clear();
 				list.ForEach(Object.DestroyImmediate);
 			}
-		}
-
-		static List<MonoBehaviour> Live()
-		{
-			return Object.FindObjectsOfType<MonoBehaviour>().ToList();
 		}
 
 		// Destroys every object and sets the clock back, for a new start in the same process.

@@ -81,25 +81,20 @@ namespace UnityEngine
 
 		static void Remap(Component c, Dictionary<Object, Object> map)
 		{
+			object CopyOf(object v) => v != null && map.TryGetValue((Object)v, out Object copy) ? copy : v;
 			for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 			{
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (typeof(Object).IsAssignableFrom(f.FieldType))
 					{
-						object v = f.GetValue(c);
-						if (v != null && map.TryGetValue((Object)v, out Object copy))
-							f.SetValue(c, copy);
+						f.SetValue(c, CopyOf(f.GetValue(c)));
 					}
 					else if (f.FieldType.IsArray && typeof(Object).IsAssignableFrom(f.FieldType.GetElementType()) && f.GetValue(c) != null)
 					{
 						Array array = (Array)((Array)f.GetValue(c)).Clone();
 						for (int i = 0; i < array.Length; i++)
-						{
-							object v = array.GetValue(i);
-							if (v != null && map.TryGetValue((Object)v, out Object copy))
-								array.SetValue(copy, i);
-						}
+							array.SetValue(CopyOf(array.GetValue(i)), i);
 						f.SetValue(c, array);
 					}
 				}
