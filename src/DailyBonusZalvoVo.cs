@@ -119,9 +119,12 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 
 		int dbI = PlayerPrefs.GetInt(Daily_Bonus_Index);
 
-		for(int i = 0; i < dbI; i++)
+		if (dbI <= DBitemsCount)
 		{
-			dailyBonusItems[i].isLocked = false;
+			for(int i = 0; i < dbI; i++)
+			{
+				dailyBonusItems[i].isLocked = false;
+			}
 		}
 	}
 
