@@ -103,7 +103,8 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 			
 			Invoke("PushCongratsPopup", 2f);
 			
-			ScheduleDailyBonusNotification("Congratulations", "You have just unlocked " + itemsName[dbI] + " Play Tattoo Maker daily to unlock more Items" , hoursSlots[dbI]);
+			if (dbI + 1 < DBitemsCount)
+				ScheduleDailyBonusNotification("Congratulations", "You have just unlocked " + itemsName[dbI + 1] + " Play Tattoo Maker daily to unlock more Items" , hoursSlots[dbI + 1]);
 			dbI++;
 			PlayerPrefs.SetInt(Daily_Bonus_Index, dbI);
 		}

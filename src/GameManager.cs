@@ -64,7 +64,6 @@ public class GameManager : MonoBehaviour {
 	void Awake ()
 	{
 
-		instance = this;
 		// Counts tagged objects with this one included, so more than one means a copy carried over
 		// from an earlier scene. This object must carry the "GameManager" tag for the check to
 		// work.
@@ -76,6 +75,7 @@ public class GameManager : MonoBehaviour {
 		} 
 		else 
 		{
+			instance = this;
 			DontDestroyOnLoad (gameObject);
 		}
 

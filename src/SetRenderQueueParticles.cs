@@ -28,7 +28,9 @@ public class SetRenderQueueParticles : MonoBehaviour
 
 	void OnDestroy()
 	{
-		if (mMat != null)
+		if (mMat != null && Application.isPlaying)
 			Destroy(mMat);
+		else if (mMat != null)
+			DestroyImmediate(mMat);
 	}
 }

@@ -17,6 +17,13 @@ public class JobTests : GameTest
 		Assert.Contains("Unibill OnTransactionsRestored SUCCESS", Output);
 		Assert.Equal(0, PlayerPrefs.GetInt("DailyBonusIndex", -1));
 		Assert.EndsWith("[panels: MainMenu]\n", Output);
+
+		// A scene that brings its own GameManager: the persistent one stays the Instance.
+		GameManager kept = Game;
+		GameObject copy = new GameObject("GameManager");
+		copy.tag = "GameManager";
+		copy.AddComponent<GameManager>();
+		Assert.Same(kept, Game);
 	}
 
 	[Fact]
@@ -266,7 +273,7 @@ public class JobTests : GameTest
 		Assert.True(Game.tribalTattoosList[6].isLocked);
 		PlayerPrefs.SetString("GameLastOpened", DateTime.Now.AddHours(-25).ToString());
 		string relaunched = Relaunch();
-		Assert.Contains("notification 2221 in 86400 s: Congratulations: You have just unlocked Tribal Tattoo", relaunched);
+		Assert.Contains("notification 2221 in 86400 s: Congratulations: You have just unlocked Animal Tattoo", relaunched);
 		Assert.False(Game.tribalTattoosList[6].isLocked);
 		Assert.True(Game.animalsTattoosList[9].isLocked);
 		string popup = Run("wait 2.1", "show Name");

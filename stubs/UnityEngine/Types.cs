@@ -101,6 +101,12 @@ namespace UnityEngine
 
 	public static class Application
 	{
+		// The host always plays; there is no editor.
+		public static bool isPlaying
+		{
+			get { return true; }
+		}
+
 		public static void OpenURL(string url)
 		{
 			Console.WriteLine("open URL: " + url);
