@@ -28,9 +28,12 @@ public class SetRenderQueueParticles : MonoBehaviour
 
 	void OnDestroy()
 	{
-		if (mMat != null && Application.isPlaying)
-			Destroy(mMat);
-		else if (mMat != null)
-			DestroyImmediate(mMat);
+		if (mMat != null)
+		{
+			if (Application.isPlaying)
+				Destroy(mMat);
+			else
+				DestroyImmediate(mMat);
+		}
 	}
 }
