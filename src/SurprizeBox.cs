@@ -77,7 +77,7 @@ public class SurprizeBox : MonoBehaviour
 	
 	public void OnSurprizeBoxClicked(){
 		
-		Singleton<SoundManager>.Instance.PlayButtonClickSound();
+		SoundManager.Instance.PlayButtonClickSound();
 		
 		surprizeBoxClick = true;
 		
@@ -102,9 +102,9 @@ public class SurprizeBox : MonoBehaviour
 		
 		if (itemCountToUnlock < itemsToUnlockCount){
 		
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock[itemCountToUnlock];
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = categoriesText[itemCountToUnlock];
-			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = categoriesTextures[itemCountToUnlock];
+			InAppPurchases.Instance.itemToUnlock = itemsToUnlock[itemCountToUnlock];
+			InAppPurchases.Instance.itemToUnlockText = categoriesText[itemCountToUnlock];
+			InAppPurchases.Instance.itemToUnlockTexture = categoriesTextures[itemCountToUnlock];
 			
 			// We store this information so we can increase the items unlocked once the user had watch the video.
 			surprizeBoxItemIndex = itemCountToUnlock+1;
