@@ -17,7 +17,7 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 		{
 			if(instance == null)
 			{
-				instance = FindObjectOfType<DailyBonusZalvoVo>() as DailyBonusZalvoVo;
+				instance = FindObjectOfType<DailyBonusZalvoVo>();
 			}
 			return instance;
 		}

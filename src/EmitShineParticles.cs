@@ -9,7 +9,7 @@ public class EmitShineParticles : MonoBehaviour {
 		{
 			if(instance == null)
 			{
-				instance = FindObjectOfType<EmitShineParticles>() as EmitShineParticles;
+				instance = FindObjectOfType<EmitShineParticles>();
 			}
 			return instance;
 		}

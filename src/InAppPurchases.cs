@@ -87,12 +87,9 @@ public class InAppPurchases  : Singleton<InAppPurchases> {
 
 	private void OnTransactionsRestored ( bool isRestored )
 	{
-		bool restorover = true;
-		bool restorfail = false;
-
-		if(restorfail == isRestored){
+		if(!isRestored){
 			MonoBehaviour.print("Unibill OnTransactionsRestored FAILED");
-		}else if(restorover == isRestored){
+		}else{
 			MonoBehaviour.print("Unibill OnTransactionsRestored SUCCESS");
 		}
 

@@ -51,7 +51,7 @@ public class RateScript : BasePanel
         SoundManager.Instance.PlayButtonClickSound();
 		// Each star object must be named by its star count ("1", "2", …). Any other name makes
 		// int.Parse throw.
-		int count = int.Parse(star.gameObject.name);
+		int count = int.Parse(star.name);
 		Enable(count);
 		currentStars = count;
 	}

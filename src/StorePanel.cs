@@ -31,7 +31,7 @@ public class StorePanel : BasePanel
             watchVideoButtons[4].transform.GetComponent<UIButton>().isEnabled = false;
         }
         // When everything is unlocked, the single purchase button is greyed out and disabled.
-        if ((InAppPurchases.Instance.EverythingUnlocked))
+        if (InAppPurchases.Instance.EverythingUnlocked)
         {
 
             buyButton.isEnabled = false;

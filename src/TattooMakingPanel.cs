@@ -617,8 +617,8 @@ public class TattooMakingPanel : BasePanel
 		SoundManager.Instance.PlayButtonClickSound ();
 
 		if (GameManager.Instance.colorList [index].isLocked == false) {
-			GameManager.Instance.tattooPaint.paintColor = tattooColors [int.Parse (colorIndex.name)];
-			machineSlotColor.color = tattooColors [int.Parse (colorIndex.name)];
+			GameManager.Instance.tattooPaint.paintColor = tattooColors [index];
+			machineSlotColor.color = tattooColors [index];
 			tattooColorGrid.SetActive (false);
 			tattooMachinePanel.SetActive (true);
 
@@ -686,7 +686,7 @@ public class TattooMakingPanel : BasePanel
 
 			// DestroyImmediate removes the tattoo this frame, so code later in the same frame no
 			// longer finds it under its parent.
-			DestroyImmediate(tattoo.gameObject);
+			DestroyImmediate(tattoo);
 			tattoo = null;
 			GameManager.Instance.tattooPaint.tattooObject = null;
 
@@ -828,7 +828,7 @@ public class TattooMakingPanel : BasePanel
 		InAppPurchases.Instance.itemToUnlock = GameManager.Instance.characterList[2];
 		InAppPurchases.Instance.itemToUnlockText = "Miranda";
 		InAppPurchases.Instance.itemToUnlockTexture = mirandaTexture;
-		GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);;
+		GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);
 	}
 
 	public void NavigateToSelection(){
