@@ -2,13 +2,10 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using System.Security.Cryptography;
-using System.Text;
-
 public class DailyBonusZalvoVo : MonoBehaviour {
 
 	private const string GAME_LAST_OPENED = "GameLastOpened";
-	private const string Daily_Bonus_Index = "DailyBonusIndex";
+	private const string DAILY_BONUS_INDEX = "DailyBonusIndex";
 
 	private static DailyBonusZalvoVo instance;
 	public static DailyBonusZalvoVo Instance
@@ -55,8 +52,8 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 	void InitializeDailyGameBonus()
 	{
 	
-		DateTime dtn = DateTime.Now;
-		if(Convert.ToDateTime(PlayerPrefs.GetString(GAME_LAST_OPENED, dtn.ToString())).ToString().CompareTo(dtn.ToString()) == 0)
+		DateTime now = DateTime.Now;
+		if(Convert.ToDateTime(PlayerPrefs.GetString(GAME_LAST_OPENED, now.ToString())).ToString().CompareTo(now.ToString()) == 0)
 		{
 			SaveCurrentTime();
 		}
@@ -67,7 +64,7 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 	{
 		PlayerPrefs.SetString(GAME_LAST_OPENED, DateTime.Now.ToString());
 		
-		PlayerPrefs.SetInt(Daily_Bonus_Index, 0);
+		PlayerPrefs.SetInt(DAILY_BONUS_INDEX, 0);
 		
 		// make sure to save the data
 		PlayerPrefs.Save();
@@ -78,11 +75,11 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 	public void IsBonusReady()
 	{
 
-		DateTime dtn = DateTime.Now;
-		DateTime dto = Convert.ToDateTime(PlayerPrefs.GetString(GAME_LAST_OPENED, dtn.ToString()));
-		TimeSpan df = dtn.Subtract(dto);
+		DateTime now = DateTime.Now;
+		DateTime lastOpened = Convert.ToDateTime(PlayerPrefs.GetString(GAME_LAST_OPENED, now.ToString()));
+		TimeSpan sinceLastOpened = now.Subtract(lastOpened);
 
-		int dbI = PlayerPrefs.GetInt(Daily_Bonus_Index,0);
+		int bonusIndex = PlayerPrefs.GetInt(DAILY_BONUS_INDEX,0);
 
 		int firstLocked = 0;
 		for(; firstLocked < DBitemsCount; firstLocked++)
@@ -90,23 +87,23 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 			if(dailyBonusItems[firstLocked].isLocked)
 				break;
 		}
-		dbI = firstLocked;
-		print(dbI);
-		PlayerPrefs.SetInt(Daily_Bonus_Index,dbI);
+		bonusIndex = firstLocked;
+		print(bonusIndex);
+		PlayerPrefs.SetInt(DAILY_BONUS_INDEX,bonusIndex);
 		PlayerPrefs.Save();
-		if (dbI < DBitemsCount && df.TotalHours >= hoursSlots[dbI])
+		if (bonusIndex < DBitemsCount && sinceLastOpened.TotalHours >= hoursSlots[bonusIndex])
 		{
-			PlayerPrefs.SetString(GAME_LAST_OPENED, dtn.ToString());
+			PlayerPrefs.SetString(GAME_LAST_OPENED, now.ToString());
 			
-			InAppPurchases.Instance.itemToUnlockTexture = itemsTextures[dbI];
-			InAppPurchases.Instance.itemToUnlockText = itemsName[dbI];
+			InAppPurchases.Instance.itemToUnlockTexture = itemsTextures[bonusIndex];
+			InAppPurchases.Instance.itemToUnlockText = itemsName[bonusIndex];
 			
 			Invoke("PushCongratsPopup", 2f);
 			
-			if (dbI + 1 < DBitemsCount)
-				ScheduleDailyBonusNotification("Congratulations", "You have just unlocked " + itemsName[dbI + 1] + " Play Tattoo Maker daily to unlock more Items" , hoursSlots[dbI + 1]);
-			dbI++;
-			PlayerPrefs.SetInt(Daily_Bonus_Index, dbI);
+			if (bonusIndex + 1 < DBitemsCount)
+				ScheduleDailyBonusNotification("Congratulations", "You have just unlocked " + itemsName[bonusIndex + 1] + " Play Tattoo Maker daily to unlock more Items" , hoursSlots[bonusIndex + 1]);
+			bonusIndex++;
+			PlayerPrefs.SetInt(DAILY_BONUS_INDEX, bonusIndex);
 		}
 	}
 	
@@ -118,11 +115,11 @@ public class DailyBonusZalvoVo : MonoBehaviour {
 	void UnlockDailyBonusItems()
 	{
 
-		int dbI = PlayerPrefs.GetInt(Daily_Bonus_Index);
+		int bonusIndex = PlayerPrefs.GetInt(DAILY_BONUS_INDEX);
 
-		if (dbI <= DBitemsCount)
+		if (bonusIndex <= DBitemsCount)
 		{
-			for(int i = 0; i < dbI; i++)
+			for(int i = 0; i < bonusIndex; i++)
 			{
 				dailyBonusItems[i].isLocked = false;
 			}

@@ -109,9 +109,9 @@ public class GameManager : MonoBehaviour {
 			"Select from range of colors. Play Tattoo Maker now!"};
 		
 		// An 8-hour span: TotalSeconds is 28800.0, which is passed on as 28800.
-		TimeSpan tillEightAM = new TimeSpan(8, 0, 0);
+		TimeSpan eightHours = new TimeSpan(8, 0, 0);
 		// With int bounds, Random.Range excludes the upper bound, so it picks index 0, 1 or 2, one
 		// of the three messages.
-		UnityLocalNotification.SendNotification (2252, (long)tillEightAM.TotalSeconds, "Tattoo Maker", messages [UnityEngine.Random.Range (0, messages.Length)], new Color32 (0xff, 0xff, 0xff, 255), true, true, true, string.Empty, UnityLocalNotification.NotificationExecuteMode.Inexact);
+		UnityLocalNotification.SendNotification (2252, (long)eightHours.TotalSeconds, "Tattoo Maker", messages [UnityEngine.Random.Range (0, messages.Length)], new Color32 (0xff, 0xff, 0xff, 255), true, true, true, string.Empty, UnityLocalNotification.NotificationExecuteMode.Inexact);
 	}
 }

@@ -82,7 +82,7 @@ public class SurprizeBox : MonoBehaviour
 		surprizeBoxClick = true;
 		
 		// Get the unlock candidate to watch in order to unlock it. 
-		int itemToUnlock = PlayerPrefs.GetInt("SBOX_ITEMS",0); // 0 is to make sure PlayerPrefs has something to return.
+		int storedIndex = PlayerPrefs.GetInt("SBOX_ITEMS",0); // 0 is to make sure PlayerPrefs has something to return.
 		
 		int itemCountToUnlock = 0;
 		
@@ -90,7 +90,7 @@ public class SurprizeBox : MonoBehaviour
 		int i;
 		// Resumes from the stored index, so items before it are never rechecked. If the stored
 		// value is at or past the count, the loop is skipped and no popup opens.
-		for (i=itemToUnlock; i < itemsToUnlockCount; i++){
+		for (i=storedIndex; i < itemsToUnlockCount; i++){
 			if (itemsToUnlock[i].isLocked){
 				break; //Everything until now is unlocked.
 			}

@@ -51,7 +51,7 @@ public class TattooMakingPanel : BasePanel
 	public GameObject closeLockObject;
 	public GameObject dragHint;
 	public Transform paintMachine;
-	private bool painitngStarted = false;
+	private bool paintingStarted = false;
 
 	public GameObject[] tattoosCategoryGrids;
 	public UITexture bgTexture;
@@ -75,7 +75,7 @@ public class TattooMakingPanel : BasePanel
 
 		GameManager.Instance.inPaintingMode = false;
 
-		painitngStarted = false;
+		paintingStarted = false;
 		currentTattooCategory = null;
 
 		activeBodyPortion = 0;
@@ -399,8 +399,8 @@ public class TattooMakingPanel : BasePanel
 		SoundManager.Instance.PlayButtonClickSound ();
 		GoogleAnalytics.LogScreenView ("TattooMakingScreen");
 
-		if (painitngStarted) {
-			painitngStarted = false;
+		if (paintingStarted) {
+			paintingStarted = false;
 			if (tattoo != null) {
 							
 				Destroy (tattoo.GetComponent<Collider> ());
@@ -747,7 +747,7 @@ public class TattooMakingPanel : BasePanel
 			tattooColorButton.isEnabled = true;
 			handGesture.SetActive (false);
 
-			painitngStarted = true;
+			paintingStarted = true;
 		}
 	}
 
